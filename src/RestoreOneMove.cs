@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// Undo button. It pops the last drag from the shared history and is active only while the move
+/// count is positive.
+/// </summary>
+public class RestoreOneMove : MonoBehaviour
+{
+	public GameObject grid;
+	void Start ()
+	{
+		gameObject.GetComponent<BoxCollider2D> ().enabled = false;
+		gameObject.GetComponent<SpriteRenderer> ().color = Color.gray;
+	}
+
+	void Update ()
+	{
+		if (Utility.isClicked_2D (GetComponent<Collider2D> ()) && !AppController.isExitDialoge && !AppController.isGameOver && (AppController.lastTileMoved.Count > 0)) {
+
+			GameObject getLastMovedTile = (GameObject)AppController.lastTileMoved [(AppController.lastTileMoved.Count) - 1];
+			Vector3 getLasttileLocation = (Vector3)AppController.lastPosition [(AppController.lastPosition.Count) - 1];
+			// The move count drops even when the undone drag was too short to be counted, so it
+			// can fall below the number of counted moves.
+			AppController.movesConducted--;
+			getLastMovedTile.transform.localPosition = getLasttileLocation;
+			AppController.lastTileMoved.RemoveAt (AppController.lastTileMoved.Count - 1);
+			AppController.lastPosition.RemoveAt (AppController.lastPosition.Count - 1);
+			//* Neccessary to call grid values to check if undo may change the alignment*/
+			grid.SendMessage ("ValuesPlacer");
+		}
+		// Button state is rechecked every frame, because the move count also changes from tile
+		// scripts.
+		if (AppController.movesConducted > 0) {
+
+			gameObject.GetComponent<BoxCollider2D> ().enabled = true;		
+			gameObject.GetComponent<SpriteRenderer> ().color = Color.white;
+		} else {
+			gameObject.GetComponent<BoxCollider2D> ().enabled = false;
+			gameObject.GetComponent<SpriteRenderer> ().color = Color.gray;
+		}
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class splashScript : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		
+		// The splash stays 5 s, then loads scene 1.
+		Invoke ("Fun" , 5f);
+	}
+	
+	void Fun(){
+		
+		Application.LoadLevel (1);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
