@@ -168,7 +168,8 @@ public class ItemMovement : MonoBehaviour
 				if (canMove) {
 					if (!isTwoTiler)
 						transform.localPosition = new Vector3 (Mathf.Clamp (offset.x + (Utility.getPositionVector2 ()).x, -1.87f, 1.44f), transform.localPosition.y, transform.position.z);
-					transform.localPosition = new Vector3 (Mathf.Clamp (offset.x + (Utility.getPositionVector2 ()).x, -2.15f, 2.24f), transform.localPosition.y, transform.position.z);
+					else
+						transform.localPosition = new Vector3 (Mathf.Clamp (offset.x + (Utility.getPositionVector2 ()).x, -2.15f, 2.24f), transform.localPosition.y, transform.position.z);
 				}
 			}
 			lastMousePos = Utility.getPositionVector2 ();
@@ -201,17 +202,16 @@ public class ItemMovement : MonoBehaviour
 				if (transform.localPosition.y > tileInitPos.y + 1f || transform.localPosition.y < tileInitPos.y - 1f)
 					AppController.movesConducted++;
 				if (isTwoTiler) {
-					// Snapping uses the last pointer position next to the drag start. Both
-					// conditions are true for a small drag, so the first branch wins and the tile
-					// goes to the row offset by minus 6.
-					if (lastMousePos.y < initPos.y + 0.3f)
+					// Snapping uses the last pointer position next to the drag start: past 0.3
+					// down the tile goes to the row offset by minus 6, past 0.3 up by plus 6.
+					if (lastMousePos.y < initPos.y - 0.3f)
 						transform.localPosition = new Vector3 (grid.transform.GetChild (counter - 6).transform.localPosition.x + 0.1f, grid.transform.GetChild (counter - 6).transform.localPosition.y - 0.5f, transform.localPosition.z);
-					else if (lastMousePos.y > initPos.y - 0.3f)
+					else if (lastMousePos.y > initPos.y + 0.3f)
 						transform.localPosition = new Vector3 (grid.transform.GetChild (counter + 6).transform.localPosition.x + 0.1f, grid.transform.GetChild (counter + 6).transform.localPosition.y + 0.5f, transform.localPosition.z);
 				} else {
-					if (lastMousePos.y < initPos.y + 0.3f)
+					if (lastMousePos.y < initPos.y - 0.3f)
 						transform.localPosition = new Vector3 (grid.transform.GetChild (counter - 6).transform.localPosition.x + 0.1f, grid.transform.GetChild (counter - 6).transform.localPosition.y, transform.localPosition.z);
-					else if (lastMousePos.y > initPos.y - 0.3f)
+					else if (lastMousePos.y > initPos.y + 0.3f)
 						transform.localPosition = new Vector3 (grid.transform.GetChild (counter + 6).transform.localPosition.x + 0.1f, grid.transform.GetChild (counter + 6).transform.localPosition.y, transform.localPosition.z);
 				}
 			}
@@ -338,8 +338,8 @@ public class ItemMovement : MonoBehaviour
 	public void CheckAiMovement ()
 	{
 		if (canMovexAxis) {
-			// The last intersecting cell is used to test moving right or up and the first one to
-			// test left or down, which are the leading edges of the tile in those directions.
+			// The last intersecting cell is used to test moving right or down and the first one to
+			// test left or up, which are the leading edges of the tile in those directions.
 			for (int i = 0; i < grid.transform.childCount; i++) {
 				if (GetComponent<Collider2D> ().bounds.Intersects (grid.transform.GetChild (i).gameObject.GetComponent<Collider2D> ().bounds)) {
 					counter = i;
@@ -362,13 +362,13 @@ public class ItemMovement : MonoBehaviour
 			for (int i = 0; i < grid.transform.childCount; i++) {
 				if (GetComponent<Collider2D> ().bounds.Intersects (grid.transform.GetChild (i).gameObject.GetComponent<Collider2D> ().bounds)) {
 					counter = i;
+					break;
 				}
 			}
 			bool up = grid.transform.GetChild (counter).gameObject.GetComponent<GridTileScript> ().canObjectMove (false, false, true, false);
 			for (int i = 0; i < grid.transform.childCount; i++) {
 				if (GetComponent<Collider2D> ().bounds.Intersects (grid.transform.GetChild (i).gameObject.GetComponent<Collider2D> ().bounds)) {
 					counter = i;
-					break;
 				}
 			}
 			bool down = grid.transform.GetChild (counter).gameObject.GetComponent<GridTileScript> ().canObjectMove (false, false, false, true);
@@ -405,9 +405,9 @@ public class ItemMovement : MonoBehaviour
 				}
 			}
 			if (!isTwoTiler)
-				transform.localPosition = new Vector3 (grid.transform.GetChild (counter - 1).transform.localPosition.x, grid.transform.GetChild (counter - 1).transform.localPosition.y, transform.localPosition.z);
+				transform.localPosition = new Vector3 (grid.transform.GetChild (counter).transform.localPosition.x, grid.transform.GetChild (counter).transform.localPosition.y, transform.localPosition.z);
 			else
-				transform.localPosition = new Vector3 (grid.transform.GetChild (counter).transform.localPosition.x + 0.65f, grid.transform.GetChild (counter).transform.localPosition.y, transform.localPosition.z);
+				transform.localPosition = new Vector3 (grid.transform.GetChild (counter - 1).transform.localPosition.x + 0.65f, grid.transform.GetChild (counter - 1).transform.localPosition.y, transform.localPosition.z);
 			GridPlacement();
 			Invoke ("MoveNextTile", 0.5f);
 		}
