@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Program
 {
-	public const string Help = "commands: tap NAME | drag NAME DX DY | back | theme N | wait SECONDS | show";
+	const string help = "commands: tap NAME | drag NAME DX DY | back | theme N | wait SECONDS | show";
 
 	public static void Main ()
 	{
@@ -29,6 +29,9 @@ public static class Program
 		Host.Frame ();
 	}
 
+	/// <summary>
+	/// Plays one of the player's commands; an unknown one prints the list.
+	/// </summary>
 	public static void Command (string line)
 	{
 		string[] words = line.Trim ().Split (' ');
@@ -72,7 +75,7 @@ public static class Program
 			Show ();
 			break;
 		default:
-			Console.WriteLine (Help);
+			Console.WriteLine (help);
 			break;
 		}
 	}
