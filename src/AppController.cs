@@ -21,10 +21,12 @@ public class AppController
 	public static ArrayList allTiles = new ArrayList ();
 	public static int movesConducted;
 	/// <summary>
-	/// Undo history: the tiles' positions before each drag, and the tiles, in step.
+	/// Undo history: the tiles' positions before each drag, the tiles, and the move counts before
+	/// each drag, in step.
 	/// </summary>
 	public static ArrayList lastPosition = new ArrayList ();
 	public static ArrayList lastTileMoved = new ArrayList ();
+	public static ArrayList lastMovesConducted = new ArrayList ();
 	public static int AITileCounter;
 	/// <summary>
 	/// Par moves of the level being played.

@@ -55,6 +55,7 @@ public class ItemMovement : MonoBehaviour
 		}
 		AppController.lastPosition = new ArrayList ();
 		AppController.lastTileMoved = new ArrayList ();
+		AppController.lastMovesConducted = new ArrayList ();
 		if (isPuzzleSolver)
 			finishLine = GameObject.Find ("FinishLine");
 		grid = GameObject.Find ("Grid");
@@ -82,10 +83,11 @@ public class ItemMovement : MonoBehaviour
 				GetComponent<AudioSource> ().Play ();
 
 			tileInitPos = transform.localPosition;
-			// The undo entries are pushed before the drag moves the tile, so both lists always
+			// The undo entries are pushed before the drag moves the tile, so the lists always
 			// grow together and undo restores the position from before the drag.
 			AppController.lastPosition.Add (transform.localPosition);
 			AppController.lastTileMoved.Add (gameObject);
+			AppController.lastMovesConducted.Add (AppController.movesConducted);
 
 			// Offset keeps the grab point fixed under the finger, so the tile does not jump its
 			// centre to the pointer.

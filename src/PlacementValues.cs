@@ -27,8 +27,8 @@ public class PlacementValues : MonoBehaviour
 		accompaniedValues = new ArrayList ();
 		GameObject[] allTiles = GameObject.FindGameObjectsWithTag ("Tiles");
 		for (int i = 0; i < transform.childCount; i++) {
+			transform.GetChild (i).gameObject.GetComponent<GridTileScript> ().isAccompanied = false;
 			for (int j = 0; j < allTiles.Length; j++) {
-				transform.GetChild (i).gameObject.GetComponent<GridTileScript> ().isAccompanied = false;
 				if (allTiles [j].GetComponent<Collider2D>().bounds.Intersects(transform.GetChild (i).gameObject.GetComponent<Collider2D>().bounds))
 				{
 					accompaniedValues.Add(transform.GetChild(i).gameObject);

@@ -19,12 +19,13 @@ public class RestoreOneMove : MonoBehaviour
 
 			GameObject getLastMovedTile = (GameObject)AppController.lastTileMoved [(AppController.lastTileMoved.Count) - 1];
 			Vector3 getLasttileLocation = (Vector3)AppController.lastPosition [(AppController.lastPosition.Count) - 1];
-			// The move count drops even when the undone drag was too short to be counted, so it
-			// can fall below the number of counted moves.
-			AppController.movesConducted--;
+			// The move count goes back to what it was before the undone drag, so a drag too short
+			// to be counted takes no counted move with it.
+			AppController.movesConducted = (int)AppController.lastMovesConducted [(AppController.lastMovesConducted.Count) - 1];
 			getLastMovedTile.transform.localPosition = getLasttileLocation;
 			AppController.lastTileMoved.RemoveAt (AppController.lastTileMoved.Count - 1);
 			AppController.lastPosition.RemoveAt (AppController.lastPosition.Count - 1);
+			AppController.lastMovesConducted.RemoveAt (AppController.lastMovesConducted.Count - 1);
 			//* Neccessary to call grid values to check if undo may change the alignment*/
 			grid.SendMessage ("ValuesPlacer");
 		}

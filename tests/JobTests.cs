@@ -145,8 +145,10 @@ public class JobTests : GameTest
 	public void UndoPutsTheLastTileBackAndGreysAtNoMoves ()
 	{
 		Open (4);
-		Play ("drag C 0 -1.2", "wait 0.1");
+		Play ("drag C 0 -1.2", "tap B", "wait 0.1");
 		Assert.True (GameObject.Find ("Undo").GetComponent<BoxCollider2D> ().enabled);
+		Play ("tap Undo", "wait 0.1");
+		Assert.Equal (1, AppController.movesConducted);
 		Play ("tap Undo", "wait 0.1");
 		Assert.Equal (FirstLevel, Board ());
 		Assert.Equal (0, AppController.movesConducted);
