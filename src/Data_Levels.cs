@@ -36,9 +36,9 @@ public class Data_Levels : MonoBehaviour
         {
             
             // The spawned level is tracked in allTiles and placed at this object's local position.
-            GameObject tmp_levelObj = Instantiate(levelValue[AppController.levelPlaying]) as GameObject;
-            AppController.allTiles.Add(tmp_levelObj);
-			tmp_levelObj.transform.localPosition = transform.localPosition;
+            GameObject spawnedLevel = Instantiate(levelValue[AppController.levelPlaying]) as GameObject;
+            AppController.allTiles.Add(spawnedLevel);
+			spawnedLevel.transform.localPosition = transform.localPosition;
         }
     }
 }

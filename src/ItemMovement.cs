@@ -456,8 +456,8 @@ public class ItemMovement : MonoBehaviour
 		AppController.AITileCounter++;
 
 		if (AppController.allTiles.Count > AppController.AITileCounter) {
-			GameObject check = (GameObject)AppController.allTiles [AppController.AITileCounter];
-			check.GetComponent<ItemMovement> ().CheckAiMovement ();
+			GameObject nextTile = (GameObject)AppController.allTiles [AppController.AITileCounter];
+			nextTile.GetComponent<ItemMovement> ().CheckAiMovement ();
 		}
 	}
 }

@@ -15,8 +15,8 @@ public class PlacementValues : MonoBehaviour
 	void CallAiMovement ()
 	{
 		if (AppController.allTiles.Count > 0) {
-			GameObject check = (GameObject)AppController.allTiles [0];
-			check.GetComponent<ItemMovement> ().CheckAiMovement ();
+			GameObject firstTile = (GameObject)AppController.allTiles [0];
+			firstTile.GetComponent<ItemMovement> ().CheckAiMovement ();
 		}
 	}
 
@@ -37,8 +37,8 @@ public class PlacementValues : MonoBehaviour
 		}
 
 		for (int i = 0; i < accompaniedValues.Count; i++) {
-			GameObject check = (GameObject)accompaniedValues[i];
-			check.GetComponent<GridTileScript> ().isAccompanied = true;
+			GameObject cell = (GameObject)accompaniedValues[i];
+			cell.GetComponent<GridTileScript> ().isAccompanied = true;
 		}
 	}
 }

@@ -17,12 +17,12 @@ public class RestoreOneMove : MonoBehaviour
 	{
 		if (Utility.isClicked_2D (GetComponent<Collider2D> ()) && !AppController.isExitDialoge && !AppController.isGameOver && (AppController.lastTileMoved.Count > 0)) {
 
-			GameObject getLastMovedTile = (GameObject)AppController.lastTileMoved [(AppController.lastTileMoved.Count) - 1];
-			Vector3 getLasttileLocation = (Vector3)AppController.lastPosition [(AppController.lastPosition.Count) - 1];
+			GameObject lastMovedTile = (GameObject)AppController.lastTileMoved [AppController.lastTileMoved.Count - 1];
+			Vector3 lastTileLocation = (Vector3)AppController.lastPosition [AppController.lastPosition.Count - 1];
 			// The move count goes back to what it was before the undone drag, so a drag too short
 			// to be counted takes no counted move with it.
-			AppController.movesConducted = (int)AppController.lastMovesConducted [(AppController.lastMovesConducted.Count) - 1];
-			getLastMovedTile.transform.localPosition = getLasttileLocation;
+			AppController.movesConducted = (int)AppController.lastMovesConducted [AppController.lastMovesConducted.Count - 1];
+			lastMovedTile.transform.localPosition = lastTileLocation;
 			AppController.lastTileMoved.RemoveAt (AppController.lastTileMoved.Count - 1);
 			AppController.lastPosition.RemoveAt (AppController.lastPosition.Count - 1);
 			AppController.lastMovesConducted.RemoveAt (AppController.lastMovesConducted.Count - 1);

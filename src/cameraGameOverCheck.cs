@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class cameraGameOverCheck : MonoBehaviour {
 	public GameObject puzzleSolved;
-	GameObject db2;
+	GameObject shownDialog;
 	public GameObject dbBg;
 	public AudioClip cheering;
 	public void SetDbBgOff()
@@ -15,13 +15,13 @@ public class cameraGameOverCheck : MonoBehaviour {
 	/// <summary>
 	/// Overload for showing a dialog given by the caller instead of puzzleSolved.
 	/// </summary>
-	public void SetDbBg(GameObject temp)
+	public void SetDbBg(GameObject dialog)
 	{
 		if (AppController.isMusic) {
 			GetComponent<AudioSource> ().PlayOneShot(cheering);
 		}
 		dbBg.SetActive(true);
-		db2 = temp;
+		shownDialog = dialog;
 		solvedPuzzle ();
 	}
 	public void SetDbBg()
@@ -30,15 +30,15 @@ public class cameraGameOverCheck : MonoBehaviour {
 			GetComponent<AudioSource> ().PlayOneShot(cheering);
 		}
 		dbBg.SetActive(true);
-		db2 = puzzleSolved;
+		shownDialog = puzzleSolved;
 		solvedPuzzle ();
 		
 	}
 	public void solvedPuzzle()
 	{
-		// db2 must be set by one of the SetDbBg overloads before this is called.
-		db2.SetActive(true);
-		db2.GetComponent<Animator>().SetTrigger("Open");
+		// shownDialog must be set by one of the SetDbBg overloads before this is called.
+		shownDialog.SetActive(true);
+		shownDialog.GetComponent<Animator>().SetTrigger("Open");
 	}
 	
 }

@@ -16,13 +16,13 @@ public class setStars : MonoBehaviour {
 	void OnEnable()
 	{
 		// Runs 0.2 s after each enable.
-		Invoke ("Fun", 0.2f);
+		Invoke ("SetStar", 0.2f);
 	}
 		/// <summary>
 		/// One star is shown if moves ≤ par + starCounter. With par 10 and starCounter 2, 12 moves
 		/// shows it and 13 hides it.
 		/// </summary>
-		void Fun ()
+		void SetStar ()
 	{
 		
 
@@ -33,11 +33,11 @@ public class setStars : MonoBehaviour {
 		{
 			if(PlayerPrefs.HasKey("hardMovesLevel" + AppController.levelPlaying))
 			{
-				int nms = PlayerPrefs.GetInt("hardMovesLevel" + AppController.levelPlaying);
+				int bestMoves = PlayerPrefs.GetInt("hardMovesLevel" + AppController.levelPlaying);
 
-				if(nms > 0)
+				if(bestMoves > 0)
 				{
-					if((nms ) <= (AppController.moves + starCounter))
+					if(bestMoves <= (AppController.moves + starCounter))
 					{
 						gameObject.SetActive(true);
 					}

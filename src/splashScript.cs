@@ -6,10 +6,10 @@ public class splashScript : MonoBehaviour {
 	void Start () {
 		
 		// The splash stays 5 s, then loads scene 1.
-		Invoke ("Fun" , 5f);
+		Invoke ("LoadMainMenu" , 5f);
 	}
 	
-	void Fun(){
+	void LoadMainMenu(){
 		
 		Application.LoadLevel (1);
 	}
