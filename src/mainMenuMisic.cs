@@ -14,7 +14,7 @@ public class mainMenuMisic : MonoBehaviour
 	void Start()
 	{
 		// A GameObject named "Bg Music" with an AudioSource must exist in the scene.
-		bgMusic = GameObject.Find ("Bg Music").gameObject;
+		bgMusic = GameObject.Find ("Bg Music");
 		// The sprite set in the scene is taken as the "on" icon, so it must be the on image.
 		onMusic = GetComponent<SpriteRenderer>().sprite;
 
